@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour yet.
+/// </summary>
+public class AutoResim : MonoBehaviour {
+
+}

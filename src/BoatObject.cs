@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to HObject.
+/// </summary>
+public class BoatObject : HObject {
+
+}

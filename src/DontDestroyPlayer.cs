@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class DontDestroyPlayer : MonoBehaviour,IPointerClickHandler {
+
+	/// <summary>
+	/// Adds a LevelHelper to the player and keeps the player across scene loads.
+	/// </summary>
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		LevelHelper lh = GameObject.FindGameObjectWithTag ("Player").AddComponent<LevelHelper>();
+		DontDestroyOnLoad (GameObject.FindGameObjectWithTag ("Player"));
+	}
+}
