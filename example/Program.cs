@@ -1,6 +1,10 @@
 // The example: builds a mode's scene (Scenes), runs it through the engine stand-in, gives the
 // player's inputs and prints what the scripts did. Usage: dotnet run --project example -- MODE
 using System;
+using EVP;
+using RootMotion.FinalIK;
+using UnityStandardAssets.Cameras;
+using UnityStandardAssets.CrossPlatformInput;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -8,13 +12,14 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	static readonly string[] modes = { "garage" };
+	static readonly string[] modes = { "garage", "city" };
 
 	public static void Main(string[] args)
 	{
 		switch (args.Length > 0 ? args[0] : "")
 		{
 			case "garage": Garage(); break;
+			case "city": City(); break;
 			default: Console.WriteLine("modes: " + string.Join(", ", modes)); break;
 		}
 	}
@@ -65,6 +70,82 @@ public static class Program
 		Console.WriteLine($"after 1 s: banner {Shown(banner)}, wiggle at {GameObject.Find("Wiggle").transform.localPosition}, " +
 			$"turned to {GameObject.Find("Rotate").transform.localEulerAngles.z:F2}");
 		GameObject.Find("Rate").GetComponent<RateApp>().OnPointerClick(new PointerEventData());
+	}
+
+	static void City()
+	{
+		GTAManager manager = Scenes.City();
+		PlayerObject walker = Object.FindObjectOfType<PlayerObject>();
+		CarObject car = GameObject.Find("car").GetComponent<CarObject>();
+		GTAUIController hud = Object.FindObjectOfType<GTAUIController>();
+		AutoCam follow = Object.FindObjectOfType<AutoCam>();
+		FixedCam fixedcam = Object.FindObjectOfType<FixedCam>();
+		FullBodyBipedIK ik = walker.GetComponentInChildren<FullBodyBipedIK>();
+		Engine.Run(0.1f);
+		Action<string> say = step => Console.WriteLine($"{step}: controlling {manager.player.name}, panels car {Shown(hud.car)} player {Shown(hud.player)}, " +
+			$"walker {Shown(walker)} at {walker.transform.position}, character under {ik.transform.parent.name} at {ik.transform.position}, " +
+			$"camera {(follow.gameObject.activeSelf ? $"follow {follow.Target.name} at {follow.Distance}/{follow.followheight}" : "fixed at " + fixedcam.transform.position)}");
+		say("start");
+		walker.GetComponent<Rigidbody>().velocity = new Vector3(2, 0, 0);
+		Engine.Run(1.5f);
+		walker.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		say("walked to the door");
+		walker.dotrigger();
+		Engine.Run(0.1f);
+		say("player panel button");
+		Console.WriteLine($"seated: body on {ik.solver.bodyEffector.target.name}, left hand on {ik.references.leftHand.GetComponent<HandPoser>().poseRoot.name}");
+		for (int i = 0; i < 3; i++)
+		{
+			CrossPlatformInputManager.SetButtonDown("Fire1");
+			Engine.Run(0.1f);
+			say("Fire1");
+		}
+
+		VehicleController controller = car.GetComponent<VehicleController>();
+		Transform flame = GameObject.Find("nitro").transform.GetChild(0);
+		CrossPlatformInputManager.SetButtonDown("Shift");
+		Engine.Run(0.1f);
+		Console.WriteLine($"Shift down: nitro {controller.nitro}, flame {Shown(flame)}");
+		CrossPlatformInputManager.SetButtonUp("Shift");
+		Engine.Run(0.1f);
+		Console.WriteLine($"Shift up: nitro {controller.nitro}, flame {Shown(flame)}");
+		Transform light = GameObject.Find("backlight").transform.GetChild(0);
+		controller.brakeInput = 1;
+		Engine.Run(0.2f);
+		Console.WriteLine($"braking: light {Shown(light)}, flare {light.GetComponent<LensFlare>().brightness:F2}");
+		controller.brakeInput = 0;
+		for (int i = 0; i < 2; i++)
+		{
+			Engine.Run(0.2f);
+			Console.WriteLine($"released: light {Shown(light)}, flare {light.GetComponent<LensFlare>().brightness:F2}");
+		}
+
+		Engine.Run(2.02f - Time.time % 2); // DistanceMoney counts every 2 s from its Start at 0.02 s
+		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 25);
+		Engine.Run(2);
+		car.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		Console.WriteLine($"drove 2 s at 25 to {car.transform.position}, DistanceMoney counted 2 s: money {GameObject.Find("Money").GetComponent<Text>().text}");
+		car.transform.rotation = Quaternion.Euler(20, 90, 10);
+		car.GetComponent<Rigidbody>().velocity = new Vector3(3, 0, 3);
+		CrossPlatformInputManager.SetButtonDown("Fire2");
+		Engine.Run(0.02f);
+		Console.WriteLine($"tilted, Fire2: car at {car.transform.position}, rotation {car.transform.eulerAngles}, velocity {car.GetComponent<Rigidbody>().velocity}");
+		car.dotrigger();
+		Engine.Run(0.1f);
+		say("car panel button");
+
+		CarObject traffic = GameObject.Find("traffic").GetComponent<CarObject>();
+		manager.SetVehicle(traffic);
+		Console.WriteLine($"traffic car taken: its AI {traffic.GetComponent<TSTrafficAI>().enabled}, navigation {traffic.GetComponent<TSNavigation>().enabled}");
+		manager.SetVehicle(walker);
+		Console.WriteLine($"traffic car left: its AI {traffic.GetComponent<TSTrafficAI>().enabled}, navigation {traffic.GetComponent<TSNavigation>().enabled}");
+
+		PlayerCamera orbit = Object.FindObjectOfType<PlayerCamera>();
+		CrossPlatformInputManager.SetAxis("Mouse X", 1);
+		CrossPlatformInputManager.SetAxis("Mouse Y", -1);
+		CrossPlatformInputManager.SetAxis("Mouse ScrollWheel", -1);
+		Engine.Run(3);
+		Console.WriteLine($"orbit camera, mouse moved: turned to {orbit.transform.eulerAngles}, {Vector3.Distance(orbit.transform.position, walker.transform.position):F2} from the walker (limits {orbit.maxVerticalAngle}, {orbit.maxDistance})");
 	}
 
 	static void Showroom(CarSelector selector, string step)

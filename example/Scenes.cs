@@ -3,6 +3,9 @@
 using System;
 using System.Linq;
 using EVP;
+using RootMotion.Demos;
+using RootMotion.FinalIK;
+using UnityStandardAssets.Cameras;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -72,5 +75,62 @@ public static class Scenes
 		Ui<RotateButton>("Rotate", canvas);
 		Ui<RateApp>("Rate", canvas).packagename = "com.studio.cars";
 		return selector;
+	}
+
+	/// <summary>The free-roam city: the HUD with a car and a player panel, the manager, the follow and
+	/// fixed cameras, a non-preload Money, the walking player with its IK character and an orbit
+	/// camera, the player's car (door trigger, input, view config with two fixed positions, seats,
+	/// nitro, brake light, distance pay) and a traffic car.</summary>
+	public static GTAManager City()
+	{
+		Transform canvas = Make("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+		Ui<Text>("Money", canvas).gameObject.AddComponent<Money>();
+		GTAUIController ui = Ui<GTAUIController>("HUD", canvas);
+		ui.car = Ui<Button>("CarPanel", canvas).transform;
+		ui.player = Ui<Button>("PlayerPanel", canvas).transform;
+		ui.car.gameObject.SetActive(false);
+		ui.player.gameObject.SetActive(false);
+		GTAManager manager = Make("GTAManager", null).AddComponent<GTAManager>();
+		Make("FollowCamera", null, typeof(Camera), typeof(AutoCam));
+		Make("FixedCamera", null, typeof(Camera), typeof(FixedCam));
+
+		GameObject walker = Make("Player", null, typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerObject));
+		walker.GetComponent<PlayerObject>().name = "walker";
+		walker.transform.position = new Vector3(-5, 0, 0);
+		walker.GetComponent<BoxCollider>().size = new Vector3(0.5f, 2, 0.5f);
+		FullBodyBipedIK ik = Make("character", walker.transform, typeof(FullBodyBipedIK), typeof(CharacterAnimationBase)).GetComponent<FullBodyBipedIK>();
+		ik.references.leftHand = Make("lefthand", ik.transform, typeof(HandPoser)).transform;
+		ik.references.rightHand = Make("righthand", ik.transform, typeof(HandPoser)).transform;
+		Make("OrbitCamera", null, typeof(Camera), typeof(PlayerCamera)).GetComponent<PlayerCamera>().target = walker.transform;
+
+		GameObject car = Car("car", 1500, 60, 6500);
+		car.GetComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+		Make("door", car.transform, typeof(BoxCollider)).transform.localPosition = new Vector3(-1.5f, 0, 0);
+		car.GetComponentsInChildren<BoxCollider>()[1].isTrigger = true;
+		car.AddComponent<VehicleStandardInput>().active = false;
+		VehicleViewConfig view = car.AddComponent<VehicleViewConfig>();
+		view.viewDistance = 7;
+		view.viewHeight = 2.5f;
+		view.fixedpositions = new[] { Make("hood", car.transform).transform, Make("roof", car.transform).transform };
+		view.fixedpositions[0].localPosition = new Vector3(0, 1, 1.5f);
+		view.fixedpositions[1].localPosition = new Vector3(0, 3, -2);
+		PlayerPoser poser = car.AddComponent<PlayerPoser>();
+		poser.body = Make("seat", car.transform).transform;
+		poser.body.localPosition = new Vector3(-0.4f, 0.3f, 0);
+		poser.leftfoot = Make("leftpedal", poser.body).transform;
+		poser.rightfoot = Make("rightpedal", poser.body).transform;
+		poser.lefthand = Make("wheelleft", poser.body).transform;
+		poser.righthand = Make("wheelright", poser.body).transform;
+		Transform nitro = Make("nitro", car.transform, typeof(Nitro)).transform;
+		Make("flame", nitro).SetActive(false);
+		Make("smoke", nitro).SetActive(false);
+		Make("light", Make("backlight", car.transform, typeof(BackLight)).transform, typeof(LensFlare));
+		car.AddComponent<DistanceMoney>();
+
+		GameObject traffic = Car("traffic", 1200, 50, 5000);
+		traffic.transform.position = new Vector3(20, 0, 0);
+		traffic.AddComponent<TSTrafficAI>();
+		traffic.AddComponent<TSNavigation>();
+		return manager;
 	}
 }

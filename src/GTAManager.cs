@@ -50,8 +50,8 @@ public class GTAManager:MonoBehaviour
 
 	public void SetVehicle(HObject obj)
 	{
-		// Hands the previous object back to traffic AI and navigation before the new one takes
-		// input.
+		// Hands the previous object back to traffic AI and navigation, and takes the new one from
+		// them as it takes input.
 		if (player)
 		{
 			player.tag = "Untagged";
@@ -71,6 +71,14 @@ public class GTAManager:MonoBehaviour
 		if (obj.GetComponent<EVP.VehicleStandardInput>())
 		{
 			obj.GetComponent<EVP.VehicleStandardInput>().active = true;
+		}
+		if (obj.GetComponent<TSTrafficAI>())
+		{
+			obj.GetComponent<TSTrafficAI>().enabled = false;
+		}
+		if (obj.GetComponent<TSNavigation>())
+		{
+			obj.GetComponent<TSNavigation>().enabled = false;
 		}
 
 		var viewconfig = obj.GetComponent<EVP.VehicleViewConfig>();
