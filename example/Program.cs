@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	static readonly string[] modes = { "garage", "city" };
+	static readonly string[] modes = { "garage", "city", "drag", "chase" };
 
 	public static void Main(string[] args)
 	{
@@ -20,6 +20,8 @@ public static class Program
 		{
 			case "garage": Garage(); break;
 			case "city": City(); break;
+			case "drag": Drag(); break;
+			case "chase": Chase(); break;
 			default: Console.WriteLine("modes: " + string.Join(", ", modes)); break;
 		}
 	}
@@ -146,6 +148,61 @@ public static class Program
 		CrossPlatformInputManager.SetAxis("Mouse ScrollWheel", -1);
 		Engine.Run(3);
 		Console.WriteLine($"orbit camera, mouse moved: turned to {orbit.transform.eulerAngles}, {Vector3.Distance(orbit.transform.position, walker.transform.position):F2} from the walker (limits {orbit.maxVerticalAngle}, {orbit.maxDistance})");
+	}
+
+	static void Drag()
+	{
+		DragRaceController race = Scenes.Drag();
+		DragCar car = race.car, bot = race.enemy;
+		Engine.Run(0.1f);
+		race.throttledown();
+		for (int i = 1; i <= 5; i++)
+		{
+			Engine.Run(i < 5 ? 1 : 0.9f);
+			Console.WriteLine($"throttle held {i} s: throttle {race.throttle:F2}, rev {car.bspeed:F0}, burnout {car.burnout:F2}; bot rev {bot.bspeed:F0}; racing {DragCar.running}");
+		}
+		race.throttleup();
+		for (int frame = 1; frame <= 1000 && race.senemy.value < 1 && race.scar.value < 1; frame++)
+		{
+			Engine.Run(0.02f);
+			float dif = race.ibre.transform.localEulerAngles.z - 89 - race.serit.transform.localEulerAngles.z;
+			// The player shifts inside the green band once the gear is 70% through, waiting for the
+			// band's start in odd gears.
+			if (dif > 0 && dif < (car.currgear % 2 == 0 ? 2.5f : race.serit.fillAmount * 360) && car.currgear + 1 < car.gearcount &&
+				car.carspeed >= 0.7f * car.gearratios[car.currgear])
+			{
+				float before = car.carspeed;
+				race.upgear();
+				Console.WriteLine($"upgear to {car.currgear + 1}: {(race.greatshift.gameObject.activeSelf ? "great" : race.niceshift.gameObject.activeSelf ? "nice" : "no")} shift, +{car.carspeed - before:F1} km/h");
+				race.greatshift.gameObject.SetActive(false);
+				race.niceshift.gameObject.SetActive(false);
+			}
+			if (frame % 50 == 0)
+				Console.WriteLine($"{frame / 50} s: you {car.carspeed:F0} km/h gear {car.currgear + 1} at {race.scar.value:F2}, bot {bot.carspeed:F0} km/h gear {bot.currgear + 1} at {race.senemy.value:F2}, " +
+					(race.scar.value >= race.senemy.value ? "you lead" : "bot leads"));
+		}
+		race.downgear();
+		Console.WriteLine($"finish: you {race.scar.value:F2}, bot {race.senemy.value:F2}; downgear to {car.currgear + 1}");
+	}
+
+	static void Chase()
+	{
+		Scenes.ChooseEnemies();
+		Engine.LoadLevel(1, Scenes.Chase);
+		Engine.Run(0.1f);
+		EnemyCar[] chasers = Object.FindObjectsOfType<EnemyCar>();
+		Console.WriteLine($"spawned: {string.Join(", ", Array.ConvertAll(chasers, c => $"{c.name} at {c.transform.position}, input {(c.GetComponent<VehicleStandardInput>() ? "kept" : "removed")}"))}; " +
+			$"stored enemies {(GameSettings.Get("enemies") == null ? "removed" : "kept")}, spawner {(GameObject.Find("EnemySpawner") ? "kept" : "gone")}");
+		foreach (float t in new[] { 0.9f, 2.5f, 1, 5 })
+		{
+			Engine.Run(t);
+			Console.WriteLine($"{Time.time:F1} s: " + string.Join(", ", Array.ConvertAll(chasers, c =>
+				$"{c.name} throttle {c.GetComponent<VehicleController>().throttleInput}, steer {c.GetComponent<VehicleController>().steerInput:F2}")));
+		}
+		Console.WriteLine("loading the chase with nothing stored:");
+		Engine.LoadLevel(1, Scenes.Chase);
+		Engine.Run(0.1f);
+		Console.WriteLine($"spawner {(GameObject.Find("EnemySpawner") ? "kept" : "gone")}, chasers {Object.FindObjectsOfType<EnemyCar>().Length}");
 	}
 
 	static void Showroom(CarSelector selector, string step)

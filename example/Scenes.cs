@@ -133,4 +133,78 @@ public static class Scenes
 		traffic.AddComponent<TSNavigation>();
 		return manager;
 	}
+
+	/// <summary>A drag car: chassis, four wheels (the rear ones with tyre smoke) and engine sound.</summary>
+	public static DragCar Dragster(string name, float z, bool bot)
+	{
+		DragCar car = Make(name, null, typeof(AudioSource), typeof(DragCar)).GetComponent<DragCar>();
+		car.transform.position = new Vector3(0, 0, z);
+		car.botmu = bot;
+		car.torque = 25;
+		car.maxspeed = 300;
+		car.gearcount = 5;
+		car.chassis = Make("carBody", car.transform).transform;
+		Func<string, float, float, Transform> wheel = (wheelname, x, z) =>
+		{
+			Transform t = Make(wheelname, car.chassis).transform;
+			t.localPosition = new Vector3(x, 0, z);
+			return t;
+		};
+		car.fl = wheel("FrontL", 1.3f, 0.8f);
+		car.fr = wheel("FrontR", 1.3f, -0.8f);
+		car.rl = wheel("BackL", -1.3f, 0.8f);
+		car.rr = wheel("BackR", -1.3f, -0.8f);
+		Make("smoke", car.rl, typeof(ParticleSystem));
+		Make("smoke", car.rr, typeof(ParticleSystem));
+		return car;
+	}
+
+	/// <summary>The drag strip: the player's car and a bot, the rev needle with its green band, the
+	/// speedometer, the throttle button, two progress sliders and the two shift banners.</summary>
+	public static DragRaceController Drag()
+	{
+		Transform canvas = Make("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+		DragRaceController race = Make("DragRace", null).AddComponent<DragRaceController>();
+		race.car = Dragster("you", 0, false);
+		race.enemy = Dragster("bot", 4, true);
+		race.roadlenght = 400;
+		race.ibre = Ui<Image>("needle", canvas);
+		race.serit = Ui<Image>("band", canvas);
+		race.serit.transform.localEulerAngles = new Vector3(0, 0, 60);
+		race.serit.fillAmount = 0.2f;
+		race.speedometer = Ui<Image>("speedometer", canvas);
+		race.bthrottle = Ui<Button>("throttle", canvas);
+		race.scar = Ui<Slider>("you", canvas);
+		race.senemy = Ui<Slider>("bot", canvas);
+		race.niceshift = Ui<AutoDisable>("nice", canvas);
+		race.greatshift = Ui<AutoDisable>("great", canvas);
+		race.niceshift.sure = race.greatshift.sure = 1;
+		race.niceshift.gameObject.SetActive(false);
+		race.greatshift.gameObject.SetActive(false);
+		return race;
+	}
+
+	/// <summary>The menu's part of the chase: two enemy car prefabs stored under "enemies".</summary>
+	public static void ChooseEnemies()
+	{
+		EnemyObjects chosen = ScriptableObject.CreateInstance<EnemyObjects>();
+		chosen.enemies = new[] { "enemy1", "enemy2" }.Select(name =>
+		{
+			GameObject car = Car(name, 1500, 60, 6500);
+			car.AddComponent<VehicleStandardInput>();
+			return Engine.Prefab(car);
+		}).ToArray();
+		GameSettings.Set("enemies", chosen);
+	}
+
+	/// <summary>The chase: the player's car ahead and an enemy spawner with two spawn points.</summary>
+	public static void Chase()
+	{
+		GameObject player = Car("player", 1500, 60, 6500);
+		player.tag = "Player";
+		player.transform.position = new Vector3(10, 0, 30);
+		Transform spawner = Make("EnemySpawner", null, typeof(EnemySpawner)).transform;
+		Make("spawn1", spawner).transform.position = new Vector3(-5, 0, 0);
+		Make("spawn2", spawner).transform.position = new Vector3(5, 0, 0);
+	}
 }
