@@ -5,6 +5,7 @@ using EVP;
 using RootMotion.FinalIK;
 using UnityStandardAssets.Cameras;
 using UnityStandardAssets.CrossPlatformInput;
+using UnityStandardAssets.Utility;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -12,7 +13,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	static readonly string[] modes = { "garage", "city", "drag", "chase" };
+	static readonly string[] modes = { "garage", "city", "drag", "chase", "race" };
 
 	public static void Main(string[] args)
 	{
@@ -22,6 +23,7 @@ public static class Program
 			case "city": City(); break;
 			case "drag": Drag(); break;
 			case "chase": Chase(); break;
+			case "race": Race(); break;
 			default: Console.WriteLine("modes: " + string.Join(", ", modes)); break;
 		}
 	}
@@ -203,6 +205,21 @@ public static class Program
 		Engine.LoadLevel(1, Scenes.Chase);
 		Engine.Run(0.1f);
 		Console.WriteLine($"spawner {(GameObject.Find("EnemySpawner") ? "kept" : "gone")}, chasers {Object.FindObjectsOfType<EnemyCar>().Length}");
+	}
+
+	static void Race()
+	{
+		RaceManager manager = Scenes.Race();
+		GameObject.Find("player").GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 12);
+		float length = Object.FindObjectOfType<WaypointCircuit>().Length;
+		for (int second = 1; second <= 20; second++)
+		{
+			Engine.Run(1);
+			Console.WriteLine($"{second} s: lap {manager.t_Lap.text}, place {manager.t_pos.text}; " + string.Join("; ", Array.ConvertAll(
+				Object.FindObjectsOfType<WaypointProgressTracker>(), t => $"{t.name} at {t.transform.position} place {t.pos} lap {(int)(t.progressDistance / length) + 1}" +
+				(t.GetComponent<RaceCar>() ? $" drag {t.GetComponent<Rigidbody>().drag:F2}" : ""))) +
+				$"; red nodes {Array.FindAll(Object.FindObjectsOfType<MeshRenderer>(), r => r.material.color.g == 0).Length}; map at {GameObject.Find("map").transform.localPosition}");
+		}
 	}
 
 	static void Showroom(CarSelector selector, string step)

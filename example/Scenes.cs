@@ -6,6 +6,7 @@ using EVP;
 using RootMotion.Demos;
 using RootMotion.FinalIK;
 using UnityStandardAssets.Cameras;
+using UnityStandardAssets.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -206,5 +207,43 @@ public static class Scenes
 		Transform spawner = Make("EnemySpawner", null, typeof(EnemySpawner)).transform;
 		Make("spawn1", spawner).transform.position = new Vector3(-5, 0, 0);
 		Make("spawn2", spawner).transform.position = new Vector3(5, 0, 0);
+	}
+
+	/// <summary>The circuit: waypoints with a hairpin at the second-to-last node and their marker, the
+	/// same points as a WaypointCircuit, the player's car, two AI cars, the race manager with its
+	/// texts and the minimap.</summary>
+	public static RaceManager Race()
+	{
+		Vector3[] track = { new Vector3(0, 0, 0), new Vector3(0, 0, 40), new Vector3(20, 0, 20), new Vector3(20, 0, 40), new Vector3(0, 0, -40) };
+		WaypointManager waypoints = Make("Waypoints", null).AddComponent<WaypointManager>();
+		WaypointCircuit circuit = Make("Circuit", null).AddComponent<WaypointCircuit>();
+		foreach (Vector3 point in track)
+		{
+			Make("node", waypoints.transform).transform.position = point;
+			Make("node", circuit.transform).transform.position = point;
+		}
+		waypoints.tocopy = Engine.Prefab(Make("marker", null, typeof(MeshRenderer), typeof(BoxCollider)));
+		waypoints.tocopy.GetComponent<MeshRenderer>().sharedMaterials = new[] { new Material("marker") };
+
+		GameObject player = Make("player", null, typeof(Rigidbody), typeof(WaypointProgressTracker));
+		player.tag = "Player";
+		player.transform.position = new Vector3(-5, 0, 0);
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject ai = Make("ai" + i, null, typeof(Rigidbody), typeof(VehicleController), typeof(VehicleStandardInput), typeof(WaypointProgressTracker), typeof(RaceCar));
+			ai.tag = "Enemy";
+			ai.GetComponent<Rigidbody>().mass = 50;
+			ai.transform.position = new Vector3(i * 5, 0, -10 * i);
+		}
+
+		Transform canvas = Make("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+		RaceManager manager = Make("RaceManager", null).AddComponent<RaceManager>();
+		manager.maxlaps = 3;
+		manager.t_Lap = Ui<Text>("lap", canvas);
+		manager.t_pos = Ui<Text>("place", canvas);
+		RaceGUI map = Make("Minimap", null).AddComponent<RaceGUI>();
+		map.map = Make("map", Make("mapframe", canvas, typeof(RectTransform)).transform, typeof(RectTransform)).GetComponent<RectTransform>();
+		map.prefab = Engine.Prefab(Make("dot", null, typeof(RectTransform), typeof(Image)));
+		return manager;
 	}
 }

@@ -55,11 +55,12 @@ public class RaceCar : MonoBehaviour {
         rigid.AddTorque(torque * angle * 10f);
         rigid.AddForce(forward * 2f, ForceMode.Impulse);
 
-        // Within 10 units of the current waypoint, the car moves on to the next index.
+        // Within 10 units of the current waypoint, the car moves on to the next index, and from
+        // the last to the first.
         if (Vector3.Distance(w1.pos, transform.position) < 10f)
         {
             oneup = false;
-            position++;
+            position = (position + 1) % wm.waypoints.Length;
         }
 
 

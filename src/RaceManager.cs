@@ -56,6 +56,8 @@ public class RaceManager : MonoBehaviour {
         // The lap comes from total progress. Progress of 2.5 circuit lengths gives lap 3.
         laps = (int)(progress.progressDistance / circuit.Length) + 1;
         position = progress.pos;
+        t_Lap.text = laps + "/" + maxlaps;
+        t_pos.text = position + "/" + maxposition;
     }
 
     IEnumerator pos()

@@ -31,8 +31,8 @@ public class WaypointManager : MonoBehaviour
             g.transform.position = waypoints[a].pos;
         }
 
-        // Node 0 and the last two nodes are never computed and keep brake 0.
-        for (int a = 1; a < waypoints.Length - 2; a++)
+        // Node 0 and the last node are never computed and keep brake 0.
+        for (int a = 1; a < waypoints.Length - 1; a++)
         {
             WayNode w = waypoints[a-1];
             WayNode w1 = waypoints[a];

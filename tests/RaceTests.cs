@@ -1,5 +1,7 @@
+using System.Linq;
 using EVP;
 using UnityEngine;
+using UnityStandardAssets.Utility;
 using Xunit;
 
 public class RaceTests
@@ -71,5 +73,32 @@ public class RaceTests
 		Engine.Run(0.1f);
 		Assert.Empty(Object.FindObjectsOfType<EnemyCar>());
 		Assert.Null(GameObject.Find("EnemySpawner"));
+	}
+
+	[Fact]
+	public void AiCarsLapTheCircuitBrakingBeforeTheHairpin()
+	{
+		Engine.Reset();
+		RaceManager manager = Scenes.Race();
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		player.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 12);
+		Engine.Run(0.1f);
+		GameObject[] ai = GameObject.FindGameObjectsWithTag("Enemy");
+		Assert.Null(ai[0].GetComponent<VehicleStandardInput>());
+		Assert.Equal(4000, ai[0].GetComponent<VehicleController>().maxDriveForce);
+		Assert.Equal(new[] { 0, 0.8f, 1.12f, 0.34f, 0 }, Object.FindObjectOfType<WaypointManager>().waypoints.Select(w => (float)System.Math.Round(w.brake, 2)));
+
+		Engine.Run(19.9f);
+		float length = Object.FindObjectOfType<WaypointCircuit>().Length;
+		Assert.All(ai, car => Assert.True(car.GetComponent<WaypointProgressTracker>().progressDistance > 3 * length));
+		Assert.All(Object.FindObjectsOfType<MeshRenderer>(), marker => Assert.Equal(Color.red, marker.material.color));
+		Assert.Equal("2/3", manager.t_Lap.text);
+		Assert.Equal("3/3", manager.t_pos.text);
+		Assert.Equal(new[] { 1, 2 }, ai.Select(car => car.GetComponent<WaypointProgressTracker>().pos).OrderBy(p => p));
+
+		RaceGUI map = Object.FindObjectOfType<RaceGUI>();
+		Assert.Equal(player.transform.position.z * map.scaley, map.map.localPosition.y, 3);
+		Assert.Equal(map.pos - new Vector3(ai[0].transform.position.x * map.scalex, ai[0].transform.position.z * map.scaley),
+			GameObject.Find("dot(Clone)").transform.localPosition);
 	}
 }
