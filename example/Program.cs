@@ -13,7 +13,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	static readonly string[] modes = { "garage", "city", "drag", "chase", "race" };
+	static readonly string[] modes = { "garage", "city", "drag", "chase", "race", "taxi", "traffic" };
 
 	public static void Main(string[] args)
 	{
@@ -24,6 +24,8 @@ public static class Program
 			case "drag": Drag(); break;
 			case "chase": Chase(); break;
 			case "race": Race(); break;
+			case "taxi": Taxi(); break;
+			case "traffic": Traffic(); break;
 			default: Console.WriteLine("modes: " + string.Join(", ", modes)); break;
 		}
 	}
@@ -220,6 +222,59 @@ public static class Program
 				(t.GetComponent<RaceCar>() ? $" drag {t.GetComponent<Rigidbody>().drag:F2}" : ""))) +
 				$"; red nodes {Array.FindAll(Object.FindObjectsOfType<MeshRenderer>(), r => r.material.color.g == 0).Length}; map at {GameObject.Find("map").transform.localPosition}");
 		}
+	}
+
+	static void Taxi()
+	{
+		Scenes.Taxi();
+		Engine.Run(0.1f);
+		GameTimer timer = Object.FindObjectOfType<GameTimer>();
+		Rigidbody car = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>();
+		Transform arrow = GameObject.Find("arrow").transform;
+		Text money = GameObject.Find("Money").GetComponent<Text>();
+		for (int i = 0; i < 3; i++)
+		{
+			TaxiTrigger passenger = Object.FindObjectOfType<TaxiTrigger>();
+			Vector3 way = passenger.transform.position - car.position;
+			Console.WriteLine($"passenger at {passenger.transform.position} (shown: {passenger.adam.activeSelf}), {way.magnitude:F0} away: timer {timer.times:F1} s, " +
+				$"arrow off by {Vector3.Angle(arrow.forward, passenger.transform.position - arrow.position):F1} degrees");
+			car.velocity = way.normalized * 40;
+			while (passenger)
+				Engine.Run(0.02f);
+			car.velocity = Vector3.zero;
+			Console.WriteLine($"picked up at {car.position}: money {money.text}, timer {timer.times:F1} s");
+		}
+		Activable hud = Activable.GetActivable(0), gameover = Activable.GetActivable(99);
+		for (int i = 0; i < 3; i++)
+		{
+			Engine.Run(10);
+			Console.WriteLine($"waiting: timer {timer.GetComponent<Text>().text}, HUD {Shown(hud)}, game over {Shown(gameover)}");
+		}
+	}
+
+	static void Traffic()
+	{
+		TrafficRacerManager manager = Scenes.Traffic();
+		Rigidbody player = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>();
+		Transform camera = Object.FindObjectOfType<TrafficRacerCamera>().transform;
+		player.velocity = new Vector3(0, 0, 10);
+		for (int second = 1; second == 1 || manager.isRunning; second++)
+		{
+			Engine.Run(1);
+			Console.WriteLine($"{second} s: speed {player.velocity.z:F1}, traffic {TrafficRacerManager.enemyCount} ({Object.FindObjectsOfType<TrafficRacerCar>().Length} in the scene), " +
+				$"bonus {manager.bonustext.text}, camera {player.position.z - camera.position.z:F1} behind, tree {(GameObject.Find("tree") ? "kept" : "removed")}");
+			if (second == 2)
+				player.velocity = new Vector3(0, 0, 40);
+			if (second == 10)
+			{
+				TrafficRacerCar ahead = Array.Find(Object.FindObjectsOfType<TrafficRacerCar>(), c => c.transform.position.z > player.position.z + 5);
+				player.position = new Vector3(ahead.transform.position.x, 0, player.position.z);
+				player.velocity = new Vector3(0, 0, 50);
+				Console.WriteLine($"lane change behind the car at {ahead.transform.position}, speed 50");
+			}
+		}
+		Console.WriteLine($"crash: running {manager.isRunning}, bonus {manager.bonus}, money {Money.GetMoney()} held, {PlayerPrefs.GetInt("money")} saved, " +
+			$"HUD {Shown(Activable.GetActivable(0))}, game over {Shown(Activable.GetActivable(99))}");
 	}
 
 	static void Showroom(CarSelector selector, string step)

@@ -246,4 +246,61 @@ public static class Scenes
 		map.prefab = Engine.Prefab(Make("dot", null, typeof(RectTransform), typeof(Image)));
 		return manager;
 	}
+
+	/// <summary>A box mesh of the given size, centred on its object.</summary>
+	public static Mesh Box(Vector3 size) => new Mesh
+	{
+		vertices = Enumerable.Range(0, 8).Select(i => Vector3.Scale(size / 2, new Vector3(i % 2 * 2 - 1, i / 2 % 2 * 2 - 1, i / 4 * 2 - 1))).ToArray()
+	};
+
+	/// <summary>A canvas with the HUD panel (Activable 0), the hidden game-over panel (99) and the
+	/// money earned in the level.</summary>
+	public static Transform Hud()
+	{
+		Transform canvas = Make("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+		Ui<Activable>("HUD", canvas);
+		Ui<Activable>("GameOver", canvas).type = 99;
+		GameObject.Find("GameOver").SetActive(false);
+		Ui<Text>("Money", canvas).gameObject.AddComponent<Money>();
+		return canvas;
+	}
+
+	/// <summary>Taxi: the player's car, the manager with its arrow, three pickup points and the
+	/// passenger prefab, the timer and the HUD.</summary>
+	public static TaxiManager Taxi()
+	{
+		Make("Timer", Hud(), typeof(RectTransform), typeof(Text), typeof(GameTimer));
+		Make("taxi", null, typeof(Rigidbody), typeof(BoxCollider)).tag = "Player";
+		TaxiManager taxi = Make("TaxiManager", null).AddComponent<TaxiManager>();
+		taxi.arrow = Make("arrow", null);
+		taxi.noktalar = Make("points", null).transform;
+		foreach (Vector3 point in new[] { new Vector3(0, 0, 150), new Vector3(-120, 0, 60), new Vector3(100, 0, -80) })
+			Make("point", taxi.noktalar).transform.position = point;
+		GameObject passenger = Make("passenger", null, typeof(BoxCollider), typeof(TaxiTrigger));
+		passenger.GetComponent<BoxCollider>().isTrigger = true;
+		passenger.GetComponent<TaxiTrigger>().adam = Make("adam", passenger.transform);
+		taxi.adamlar = new[] { Engine.Prefab(passenger) };
+		return taxi;
+	}
+
+	/// <summary>Traffic racer: the player's car with its box mesh, the manager with a traffic car
+	/// prefab and two lanes, the following camera, a roadside tree and the HUD.</summary>
+	public static TrafficRacerManager Traffic()
+	{
+		Transform canvas = Hud();
+		GameObject player = Make("player", null, typeof(Rigidbody), typeof(BoxCollider), typeof(MeshFilter), typeof(VehicleController), typeof(TrafficRaceHelper));
+		player.tag = "Player";
+		player.GetComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+		player.GetComponent<MeshFilter>().mesh = Box(new Vector3(2, 1.5f, 4));
+		TrafficRacerManager manager = Make("TrafficRacer", null).AddComponent<TrafficRacerManager>();
+		manager.lanes = new[] { -3.5f, 3.5f };
+		manager.bonustext = Ui<Text>("bonus", canvas);
+		GameObject traffic = Make("traffic", null, typeof(BoxCollider), typeof(TrafficRacerCar));
+		traffic.tag = "Enemy";
+		traffic.GetComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+		manager.prefabs = new[] { Engine.Prefab(traffic) };
+		Make("camera", null, typeof(Camera), typeof(TrafficRacerCamera)).transform.position = new Vector3(0, 3, -20);
+		Make("tree", null, typeof(RemoveFarObject)).transform.position = new Vector3(12, 0, 0);
+		return manager;
+	}
 }
