@@ -1,6 +1,7 @@
 // The example: builds a mode's scene (Scenes), runs it through the engine stand-in, gives the
 // player's inputs and prints what the scripts did. Usage: dotnet run --project example -- MODE
 using System;
+using System.Linq;
 using EVP;
 using RootMotion.FinalIK;
 using UnityStandardAssets.Cameras;
@@ -13,7 +14,7 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	static readonly string[] modes = { "garage", "city", "drag", "chase", "race", "taxi", "traffic" };
+	static readonly string[] modes = { "garage", "city", "drag", "chase", "race", "taxi", "traffic", "excavator", "levels", "editor" };
 
 	public static void Main(string[] args)
 	{
@@ -26,6 +27,9 @@ public static class Program
 			case "race": Race(); break;
 			case "taxi": Taxi(); break;
 			case "traffic": Traffic(); break;
+			case "excavator": Excavator(); break;
+			case "levels": Levels(); break;
+			case "editor": Editor(); break;
 			default: Console.WriteLine("modes: " + string.Join(", ", modes)); break;
 		}
 	}
@@ -275,6 +279,66 @@ public static class Program
 		}
 		Console.WriteLine($"crash: running {manager.isRunning}, bonus {manager.bonus}, money {Money.GetMoney()} held, {PlayerPrefs.GetInt("money")} saved, " +
 			$"HUD {Shown(Activable.GetActivable(0))}, game over {Shown(Activable.GetActivable(99))}");
+	}
+
+	static void Excavator()
+	{
+		Scenes.Excavator();
+		Transform arm = GameObject.Find("arm").transform, bucket = GameObject.Find("bucket").transform;
+		Engine.Run(0.1f);
+		foreach (var (key, seconds) in new[] { (KeyCode.E, 1f), (KeyCode.E, 2f), (KeyCode.Q, 1f), (KeyCode.Q, 3f), (KeyCode.E, 0.5f) })
+		{
+			CrossPlatformInputManager.SetKey(key, true);
+			Engine.Run(seconds);
+			CrossPlatformInputManager.SetKey(key, false);
+			Console.WriteLine($"{key} held {seconds} s: arm turned to {arm.localEulerAngles.y:F1}, bucket swung to {bucket.localEulerAngles.y:F1}");
+		}
+		KepceDizTrigger[] rows = Object.FindObjectsOfType<KepceDizTrigger>();
+		foreach (var (step, moves) in new[] {
+			("A in the lower row, C between both rows", new[] { ("A", new Vector3(-0.5f, 0, 0)), ("C", new Vector3(0, 0.5f, 0)) }),
+			("C taken out", new[] { ("C", new Vector3(5, 0, 0)) }),
+			("B in the lower row, C in the upper row", new[] { ("B", new Vector3(0.5f, 0, 0)), ("C", new Vector3(0, 1, 0)) }) })
+		{
+			Console.WriteLine(step + ":");
+			foreach (var (block, to) in moves)
+				GameObject.Find(block).transform.position = to;
+			Engine.Run(0.04f);
+			Console.WriteLine($"rows hold {rows[0].objectcount} of {rows[0].olmasıgereken} and {rows[1].objectcount} of {rows[1].olmasıgereken}");
+		}
+	}
+
+	static void Levels()
+	{
+		Engine.LoadLevel(0, Scenes.LevelZero);
+		Engine.Run(0.1f);
+		GameObject.Find("Play").GetComponent<DontDestroyPlayer>().OnPointerClick(new PointerEventData());
+		GameObject car = GameObject.FindGameObjectWithTag("Player");
+		Console.WriteLine($"level 0, play clicked: {car.name} carried (LevelHelper: {(bool)car.GetComponent<LevelHelper>()}); objects: {Objects()}");
+		Engine.LoadLevel(1, Scenes.LevelOne);
+		Engine.Run(0.1f);
+		Console.WriteLine($"level 1: {car.name} {(car ? "still here" : "gone")} at {car.transform.position}, camera rig at {GameObject.Find("camera rig").transform.position}; objects: {Objects()}");
+		Engine.LoadLevel(0, Scenes.LevelZero);
+		Engine.Run(0.1f);
+		Console.WriteLine($"level 0 again: carried car {(car ? "still here" : "gone")}; objects: {Objects()}");
+	}
+
+	static string Objects() => string.Join(", ", Array.ConvertAll(Object.FindObjectsOfType<Transform>(), t => t.parent == null ? t.name : null).Where(n => n != null));
+
+	static void Editor()
+	{
+		Scenes.Workshop();
+		DragCar car = Object.FindObjectOfType<DragCar>();
+		Scenes.InvokeMenu(car, "Otomatik Tekervs seç");
+		Console.WriteLine($"Otomatik Tekervs seç: chassis {car.chassis.name}, wheels {car.fl.name} {car.fr.name} {car.rl.name} {car.rr.name}");
+		GameObject building = GameObject.Find("building");
+		Scenes.InvokeMenu(building.GetComponent<CombineMesh>(), "Combine");
+		Mesh mesh = building.GetComponent<MeshFilter>().mesh;
+		Console.WriteLine($"Combine: {mesh.vertices.Length} vertices, bounds {mesh.bounds}, parts {(GameObject.Find("part0") ? "shown" : "hidden")}, renderer {(bool)building.GetComponent<MeshRenderer>()}");
+		Money money = Object.FindObjectOfType<Money>();
+		Scenes.InvokeMenu(money, "Parayı Maxla");
+		Console.WriteLine("Parayı Maxla: saved money " + PlayerPrefs.GetInt("money"));
+		Scenes.InvokeMenu(money, "Parayı Minle");
+		Console.WriteLine("Parayı Minle: saved money " + PlayerPrefs.GetInt("money", -1) + " (cleared)");
 	}
 
 	static void Showroom(CarSelector selector, string step)

@@ -2,6 +2,7 @@
 // scene would hold, with the fewest objects that the mode's scripts look up.
 using System;
 using System.Linq;
+using System.Reflection;
 using EVP;
 using RootMotion.Demos;
 using RootMotion.FinalIK;
@@ -135,7 +136,8 @@ public static class Scenes
 		return manager;
 	}
 
-	/// <summary>A drag car: chassis, four wheels (the rear ones with tyre smoke) and engine sound.</summary>
+	/// <summary>A drag car: children carBody and four wheels (the rear ones with tyre smoke), and
+	/// engine sound.</summary>
 	public static DragCar Dragster(string name, float z, bool bot)
 	{
 		DragCar car = Make(name, null, typeof(AudioSource), typeof(DragCar)).GetComponent<DragCar>();
@@ -147,7 +149,7 @@ public static class Scenes
 		car.chassis = Make("carBody", car.transform).transform;
 		Func<string, float, float, Transform> wheel = (wheelname, x, z) =>
 		{
-			Transform t = Make(wheelname, car.chassis).transform;
+			Transform t = Make(wheelname, car.transform).transform;
 			t.localPosition = new Vector3(x, 0, z);
 			return t;
 		};
@@ -302,5 +304,68 @@ public static class Scenes
 		Make("camera", null, typeof(Camera), typeof(TrafficRacerCamera)).transform.position = new Vector3(0, 3, -20);
 		Make("tree", null, typeof(RemoveFarObject)).transform.position = new Vector3(12, 0, 0);
 		return manager;
+	}
+
+	/// <summary>The excavator: an arm part turned by E and Q, a swinging part, the stacking rows'
+	/// controller with its row prefab, and three blocks on layer 9.</summary>
+	public static KepceDizController Excavator()
+	{
+		KepceUcu arm = Make("arm", null).AddComponent<KepceUcu>();
+		arm.positive = KeyCode.E;
+		arm.negative = KeyCode.Q;
+		arm.minValue = -30;
+		arm.maxValue = 45;
+		arm.multiplier = 2;
+		KepceUcu bucket = Make("bucket", arm.transform).AddComponent<KepceUcu>();
+		bucket.minValue = -20;
+		bucket.maxValue = 20;
+		bucket.animate = true;
+		KepceDizController rows = Make("rows", null).AddComponent<KepceDizController>();
+		rows.pref = Engine.Prefab(Make("row", null, typeof(BoxCollider), typeof(KepceDizTrigger)));
+		rows.pref.GetComponent<BoxCollider>().isTrigger = true;
+		foreach (string name in new[] { "A", "B", "C" })
+		{
+			GameObject block = Make(name, null, typeof(Rigidbody), typeof(BoxCollider));
+			block.layer = 9;
+			block.GetComponent<BoxCollider>().size = Vector3.one * 0.6f;
+			block.transform.position = new Vector3(5, 0, 0);
+		}
+		return rows;
+	}
+
+	/// <summary>Level 0: the garage, with a play button that carries the chosen car on.</summary>
+	public static void LevelZero()
+	{
+		Garage();
+		Ui<DontDestroyPlayer>("Play", GameObject.Find("Canvas").transform);
+	}
+
+	/// <summary>Level 1: a start point and a camera rig that goes to it on load.</summary>
+	public static void LevelOne()
+	{
+		Make("start", null).transform.position = new Vector3(50, 0, 20);
+		Make("camera rig", null).AddComponent<GoOnStart>().togo = "start";
+	}
+
+	/// <summary>The Editor's part: invokes the [ContextMenu] item of that name on a component.</summary>
+	public static void InvokeMenu(Component component, string item) =>
+		component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			.First(m => m.GetCustomAttribute<ContextMenu>()?.menuItem == item).Invoke(component, null);
+
+	/// <summary>What the editor commands work on: a drag car with its fields empty, a building of
+	/// two box meshes, and a Money.</summary>
+	public static void Workshop()
+	{
+		DragCar car = Dragster("car", 0, false);
+		car.chassis = car.fl = car.fr = car.rl = car.rr = null;
+		GameObject building = Make("building", null, typeof(CombineMesh));
+		building.transform.position = new Vector3(10, 0, 0);
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject part = Make("part" + i, building.transform, typeof(MeshFilter));
+			part.GetComponent<MeshFilter>().mesh = Box(Vector3.one);
+			part.transform.localPosition = new Vector3(0, i * 2, 0);
+		}
+		Make("Money", null, typeof(Money));
 	}
 }
