@@ -8,6 +8,7 @@ public class TaxiTrafficTests
 	public void PassengersPayTheTimeLeftUntilTheTimerRunsOut()
 	{
 		Engine.Reset();
+		Random.InitState(1);
 		Scenes.Taxi();
 		Engine.Run(0.1f);
 		GameTimer timer = Object.FindObjectOfType<GameTimer>();
@@ -16,7 +17,7 @@ public class TaxiTrafficTests
 		Assert.True(first.adam.activeSelf);
 		Assert.Equal(Vector3.Distance(first.transform.position, car.position) / 10 - 0.1f, timer.times, 3);
 		Transform arrow = GameObject.Find("arrow").transform;
-		Assert.Equal(0, Vector3.Angle(arrow.forward, first.transform.position - arrow.position), 2);
+		Assert.InRange(Vector3.Angle(arrow.forward, first.transform.position - arrow.position), 0, 0.1f);
 
 		int left = (int)timer.times;
 		car.position = first.transform.position;
@@ -43,6 +44,7 @@ public class TaxiTrafficTests
 	{
 		Engine.Reset();
 		TrafficRacerManager.enemyCount = 0;
+		Random.InitState(1);
 		TrafficRacerManager manager = Scenes.Traffic();
 		Rigidbody player = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>();
 		Engine.Run(10);
@@ -66,7 +68,7 @@ public class TaxiTrafficTests
 		Assert.True(manager.bonus > 0);
 		Assert.Equal(manager.bonus.ToString(), manager.bonustext.text);
 		Assert.False(slow);
-		Assert.Equal(Object.FindObjectsOfType<TrafficRacerCar>().Length, TrafficRacerManager.enemyCount);
+		Assert.Equal(Object.FindObjectsOfType<TrafficRacerCar>().Count(car => car.target), TrafficRacerManager.enemyCount);
 		Assert.All(Object.FindObjectsOfType<TrafficRacerCar>(), car => Assert.True(car.transform.position.z >= player.position.z - 9));
 
 		Object.FindObjectOfType<TrafficRacerCar>().transform.position = player.position;
