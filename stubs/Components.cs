@@ -104,5 +104,5 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) => CrossPlatformInputManager.GetAxis(axisName);
 	}
 
-	public enum KeyCode { None, A, D, E, Q, S, W }
+	public enum KeyCode { None, E, Q }
 }

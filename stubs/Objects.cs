@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => !Dead(o);
 		public override bool Equals(object o) => base.Equals(o);
 		public override int GetHashCode() => base.GetHashCode();
-		public override string ToString() => name;
 
 		public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object

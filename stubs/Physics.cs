@@ -33,7 +33,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public bool enabled = true;
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 		public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 	}
@@ -57,9 +56,7 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.attachedRigidbody;
 	}
 
 	public struct RaycastHit
@@ -74,7 +71,7 @@ namespace UnityEngine
 	{
 		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-		static Collider[] Active() => Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToArray();
+		static Collider[] Active() => Object.FindObjectsOfType<Collider>();
 
 		/// <summary>The nearest collider along the ray, leaving out those that hold the origin.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
