@@ -333,7 +333,7 @@ public static class Program
 		GameObject building = GameObject.Find("building");
 		Scenes.InvokeMenu(building.GetComponent<CombineMesh>(), "Combine");
 		Mesh mesh = building.GetComponent<MeshFilter>().mesh;
-		Console.WriteLine($"Combine: {mesh.vertices.Length} vertices, bounds {mesh.bounds}, parts {(GameObject.Find("part0") ? "shown" : "hidden")}, renderer {(bool)building.GetComponent<MeshRenderer>()}");
+		Console.WriteLine($"Combine: {mesh.vertices.Length} vertices, bounds {mesh.bounds}, parts {(GameObject.Find("part0") ? "shown" : "hidden")}, materials {string.Join(" ", building.GetComponent<MeshRenderer>().sharedMaterials.Select(m => m.name))}");
 		Money money = Object.FindObjectOfType<Money>();
 		Scenes.InvokeMenu(money, "Parayı Maxla");
 		Console.WriteLine("Parayı Maxla: saved money " + PlayerPrefs.GetInt("money"));

@@ -362,8 +362,9 @@ public static class Scenes
 		building.transform.position = new Vector3(10, 0, 0);
 		for (int i = 0; i < 2; i++)
 		{
-			GameObject part = Make("part" + i, building.transform, typeof(MeshFilter));
+			GameObject part = Make("part" + i, building.transform, typeof(MeshFilter), typeof(MeshRenderer));
 			part.GetComponent<MeshFilter>().mesh = Box(Vector3.one);
+			part.GetComponent<MeshRenderer>().sharedMaterials = new[] { new Material(i == 0 ? "wall" : "roof") };
 			part.transform.localPosition = new Vector3(0, i * 2, 0);
 		}
 		Make("Money", null, typeof(Money));

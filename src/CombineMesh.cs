@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 public class CombineMesh : MonoBehaviour {
 
@@ -13,7 +14,7 @@ public class CombineMesh : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Merges all child meshes into one on this object in world space, then hides the originals.
+	/// Merges all child meshes into one on this object, one material each, then hides the originals.
 	/// </summary>
 	[ContextMenu("Combine")]
 	public void combine()
@@ -22,11 +23,11 @@ public class CombineMesh : MonoBehaviour {
 		CombineInstance[] ci = new CombineInstance[mf.Length];
 		for (int i=0; i<mf.Length; i++) {
 			ci[i].mesh=mf[i].sharedMesh;
-			ci[i].transform=mf[i].transform.localToWorldMatrix;
+			ci[i].transform=transform.worldToLocalMatrix*mf[i].transform.localToWorldMatrix;
 			mf[i].gameObject.SetActive(false);
 				}
 		transform.gameObject.AddComponent<MeshFilter> ().mesh = new Mesh ();
-		transform.GetComponent<MeshFilter> ().mesh.CombineMeshes (ci);
-		gameObject.AddComponent<MeshRenderer> ();
+		transform.GetComponent<MeshFilter> ().mesh.CombineMeshes (ci, false);
+		gameObject.AddComponent<MeshRenderer> ().sharedMaterials = mf.Select (m => m.GetComponent<MeshRenderer> ().sharedMaterial).ToArray ();
 	}
 }

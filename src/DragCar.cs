@@ -86,9 +86,9 @@ public class DragCar : MonoBehaviour {
             }
             else
             {
-                temp.x = Mathf.LerpAngle(temp.z, 0, Time.deltaTime);
+                temp.x = Mathf.LerpAngle(temp.x, 0, Time.deltaTime);
             }
-            temp.y = Mathf.LerpAngle(temp.z, 0, Time.deltaTime);
+            temp.y = Mathf.LerpAngle(temp.y, 0, Time.deltaTime);
             chassis.localEulerAngles = temp;
 
             // Below 70% of the previous gear's top speed the car is in too high a gear, so
@@ -180,13 +180,13 @@ public class DragCar : MonoBehaviour {
 				prl.Play();
 				prr.Play();
 
-				// The heading eases toward drift+2 so it overshoots drift and flips the swing;
+				// The heading eases toward 2 past drift so it overshoots drift and flips the swing;
 				// drift alternates between a positive and a negative random value.
-				float cur=Mathf.Lerp(currdrift,drift+2,Time.deltaTime*3);
+				float cur=Mathf.Lerp(currdrift,drift+2*Mathf.Sign(drift),Time.deltaTime*3);
 
 				transform.RotateAround(onpos, Vector3.up, cur-currdrift);
 				currdrift=cur;
-				if(currdrift>=drift)
+				if(currdrift>=drift && !revdrift)
 				{
 					drift= Random.Range (2,10)*-1;
 					revdrift=true;
@@ -248,12 +248,9 @@ public class DragCar : MonoBehaviour {
 			{
 				return t;
 			}
-			foreach(Transform tt in t)
-			{
-				Transform hede=buliçinde(tt,ismi);
-				if(hede!=null)
-					return hede;
-			}
+			Transform hede=buliçinde(t,ismi);
+			if(hede!=null)
+				return hede;
 		}
 		return null;
 	}

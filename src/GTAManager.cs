@@ -111,7 +111,7 @@ public class GTAManager:MonoBehaviour
 				fixedcam.gameObject.SetActive(false);
 				break;
 			}
-			else if (mode - 1 < player.GetComponent<EVP.VehicleViewConfig>().fixedpositions.Length)
+			else if (player.GetComponent<EVP.VehicleViewConfig>() && mode - 1 < player.GetComponent<EVP.VehicleViewConfig>().fixedpositions.Length)
 			{
 				cam.gameObject.SetActive(false);
 				fixedcam.gameObject.SetActive(true);

@@ -32,10 +32,10 @@ public class RaceCar : MonoBehaviour {
         Vector3 forward = wm.waypoints[position].pos - transform.position;
         float angle = Vector3.Angle(transform.forward, forward);
 
-        if (oneup && angle > 70)
+        if (!oneup && angle > 70)
         {
             oneup = true;
-            position++;
+            position = (position + 1) % wm.waypoints.Length;
             forward = wm.waypoints[position].pos - transform.position;
             angle = Vector3.Angle(transform.forward, forward);
         }

@@ -51,6 +51,7 @@ public class TrafficRacerCar : MonoBehaviour {
             TrafficRacerManager.enemyCount--;
             Debug.Log(TrafficRacerManager.enemyCount);
             Destroy(gameObject);
+            enabled = false;
         }
     }
 

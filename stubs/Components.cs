@@ -22,8 +22,9 @@ namespace UnityEngine
 				return b;
 			}
 		}
-		/// <summary>Joins the meshes, each moved by its matrix.</summary>
-		public void CombineMeshes(CombineInstance[] combine)
+		/// <summary>Joins the meshes, each moved by its matrix; only vertices are kept, so submeshes
+		/// are not told apart.</summary>
+		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
 		{
 			vertices = combine.SelectMany(c => c.mesh.vertices.Select(c.transform.MultiplyPoint3x4)).ToArray();
 		}
@@ -59,6 +60,7 @@ namespace UnityEngine
 			set { own = value; }
 		}
 		public Material material => materials[0];
+		public Material sharedMaterial => sharedMaterials[0];
 	}
 
 	public class Camera : Behaviour { }

@@ -155,6 +155,12 @@ namespace UnityEngine
 	{
 		internal Vector3 ax, ay, az, origin;
 		public Vector3 MultiplyPoint3x4(Vector3 p) => ax * p.x + ay * p.y + az * p.z + origin;
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => Of(p => a.MultiplyPoint3x4(b.MultiplyPoint3x4(p)));
+		internal static Matrix4x4 Of(Func<Vector3, Vector3> f)
+		{
+			Vector3 o = f(Vector3.zero);
+			return new Matrix4x4 { origin = o, ax = f(Vector3.right) - o, ay = f(Vector3.up) - o, az = f(Vector3.forward) - o };
+		}
 	}
 
 	public static class Mathf
@@ -162,6 +168,7 @@ namespace UnityEngine
 		public const float Deg2Rad = (float)(Math.PI / 180), Rad2Deg = (float)(180 / Math.PI);
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Sin(float f) => (float)Math.Sin(f);
+		public static float Sign(float f) => f >= 0 ? 1 : -1;
 		public static float Max(float a, float b) => Math.Max(a, b);
 		public static int Max(int a, int b) => Math.Max(a, b);
 		public static float Min(float a, float b) => Math.Min(a, b);

@@ -247,14 +247,8 @@ namespace UnityEngine
 			Vector3 q = Quaternion.Inverse(localRotation) * ((parentT == null ? p : parentT.InverseTransformPoint(p)) - localPosition);
 			return new Vector3(q.x / localScale.x, q.y / localScale.y, q.z / localScale.z);
 		}
-		public Matrix4x4 localToWorldMatrix
-		{
-			get
-			{
-				Vector3 o = TransformPoint(Vector3.zero);
-				return new Matrix4x4 { origin = o, ax = TransformPoint(Vector3.right) - o, ay = TransformPoint(Vector3.up) - o, az = TransformPoint(Vector3.forward) - o };
-			}
-		}
+		public Matrix4x4 localToWorldMatrix => Matrix4x4.Of(TransformPoint);
+		public Matrix4x4 worldToLocalMatrix => Matrix4x4.Of(InverseTransformPoint);
 
 		public void Translate(float x, float y, float z, Space relativeTo = Space.Self)
 		{

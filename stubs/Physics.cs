@@ -1,7 +1,7 @@
 // Stand-in for Unity's physics (UnityEngine: Rigidbody, Collider, BoxCollider, Collision,
-// RaycastHit, Physics, ForceMode), kept plain: a body moves by its velocity, slowed by drag; there
-// is no gravity, no collision response and no turning. Colliders that start or stop overlapping
-// (by their bounds) get the trigger and collision messages, as in Unity.
+// RaycastHit, Physics, ForceMode), kept plain: a body moves by its velocity, slowed by drag, and
+// turns only under torque; there is no gravity and no collision response. Colliders that start or
+// stop overlapping (by their bounds) get the trigger and collision messages, as in Unity.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -26,8 +26,8 @@ namespace UnityEngine
 			else
 				force += f;
 		}
-		/// <summary>Bodies do not turn here.</summary>
-		public void AddTorque(Vector3 torque) { }
+		/// <summary>The body turns about the torque's axis at Unity's top angular speed, 7 radians a second.</summary>
+		public void AddTorque(Vector3 torque) { angularVelocity = torque.normalized * 7; }
 	}
 
 	public class Collider : Component
@@ -115,6 +115,7 @@ namespace UnityEngine
 				r.force = Vector3.zero;
 				r.velocity *= Mathf.Max(0, 1 - r.drag * dt);
 				r.position += r.velocity * dt;
+				r.transform.rotation = Quaternion.AngleAxis(r.angularVelocity.magnitude * Mathf.Rad2Deg * dt, r.angularVelocity) * r.transform.rotation;
 			}
 			Collider[] all = Active();
 			var now = new HashSet<(Collider, Collider)>();

@@ -83,6 +83,11 @@ public class CityTests
 		Assert.Equal(Vector3.zero, ik.transform.localPosition);
 		Assert.Null(ik.solver.bodyEffector.target);
 		Assert.Equal(car.transform.position - new Vector3(0.75f, 0, 0), walker.transform.position);
+
+		CrossPlatformInputManager.SetButtonDown("Fire1");
+		Engine.Run(0.02f);
+		manager.SetVehicle(car);
+		Assert.False(manager.fixedcam.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -93,9 +93,9 @@ public class ExcavatorLevelsEditorTests
 		Scenes.InvokeMenu(building.GetComponent<CombineMesh>(), "Combine");
 		Mesh mesh = building.GetComponent<MeshFilter>().mesh;
 		Assert.Equal(16, mesh.vertices.Length);
-		Assert.Equal(new Bounds(new Vector3(10, 1, 0), new Vector3(1, 3, 1)), mesh.bounds);
+		Assert.Equal(new Bounds(new Vector3(0, 1, 0), new Vector3(1, 3, 1)), mesh.bounds);
 		Assert.Null(GameObject.Find("part1"));
-		Assert.NotNull(building.GetComponent<MeshRenderer>());
+		Assert.Equal(new[] { "wall", "roof" }, Array.ConvertAll(building.GetComponent<MeshRenderer>().sharedMaterials, m => m.name));
 
 		Money money = Object.FindObjectOfType<Money>();
 		PlayerPrefs.SetInt("car1", 1);

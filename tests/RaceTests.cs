@@ -14,7 +14,14 @@ public class RaceTests
 		DragRaceController race = Scenes.Drag();
 		Engine.Run(0.1f);
 		race.throttledown();
-		Engine.Run(4.9f);
+		bool left = false, back = false;
+		for (int i = 0; i < 49; i++, Engine.Run(0.1f))
+		{
+			float heading = race.car.transform.eulerAngles.y;
+			left |= heading > 180;
+			back |= left && heading > 0.5f && heading < 180;
+		}
+		Assert.True(back);
 		race.upgear();
 		Assert.False(DragCar.running);
 		Assert.Equal(0, race.car.currgear);
@@ -44,6 +51,22 @@ public class RaceTests
 		Assert.True(race.enemy.currgear > 0);
 		Assert.True(race.senemy.value > 0);
 		Assert.False(race.greatshift.gameObject.activeSelf);
+		Assert.Equal(0, race.car.chassis.localEulerAngles.x, 3);
+		Assert.Equal(0, race.car.chassis.localEulerAngles.y, 3);
+	}
+
+	[Fact]
+	public void AiCarSkipsAWaypointLeftBehindItAndDrivesOn()
+	{
+		Engine.Reset();
+		Scenes.Race();
+		Engine.Run(0.1f);
+		GameObject ai = GameObject.Find("ai1");
+		ai.transform.position = new Vector3(0, 0, 15);
+		ai.transform.rotation = Quaternion.identity;
+		ai.GetComponent<Rigidbody>().velocity = Vector3.zero;
+		Engine.Run(0.04f);
+		Assert.True(ai.GetComponent<Rigidbody>().velocity.z > 0);
 	}
 
 	[Fact]
