@@ -73,9 +73,9 @@ public class CarObject : HObject
 			yolcu1.GetComponent<Rigidbody>().isKinematic = false;
 			// Aligns child transforms with the root's forward so the character leaves facing the
 			// car's direction.
-			foreach (var item in yolcu1.transform)
+			foreach (Transform item in yolcu1.transform)
 			{
-				(item as Transform).forward = yolcu1.transform.forward;
+				item.forward = yolcu1.transform.forward;
 			}
 			// Called last, so the character is active and physical before it becomes the
 			// controlled object.

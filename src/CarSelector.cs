@@ -75,7 +75,7 @@ public class CarSelector:MonoBehaviour
 		// Swaps display by destroying and instantiating, so each preview runs its own Start and
 		// refreshes the stats GUI.
 		Destroy(current.gameObject);
-		current = Instantiate(cars[index], carpos, rot) as HObject;
+		current = Instantiate(cars[index], carpos, rot);
 		current.gameObject.tag = "Player";
 		if (current.isAd)
 		{

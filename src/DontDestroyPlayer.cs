@@ -8,7 +8,7 @@ public class DontDestroyPlayer : MonoBehaviour,IPointerClickHandler {
 	/// </summary>
 	public void OnPointerClick(PointerEventData eventData)
 	{
-		LevelHelper lh = GameObject.FindGameObjectWithTag ("Player").AddComponent<LevelHelper>();
+		GameObject.FindGameObjectWithTag ("Player").AddComponent<LevelHelper>();
 		DontDestroyOnLoad (GameObject.FindGameObjectWithTag ("Player"));
 	}
 }

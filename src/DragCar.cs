@@ -225,7 +225,7 @@ public class DragCar : MonoBehaviour {
         {
 			chassisrot = Mathf.Lerp(chassisrot, -chassisrot / 2, Time.deltaTime * 3);
         }
-        bspeed = Mathf.Max(0, bspeed - (bspeed)/ 15);
+        bspeed = Mathf.Max(0, bspeed - bspeed / 15);
     }
 	/// <summary>
 	/// Editor helper that fills the chassis and wheel fields by a case-insensitive name search

@@ -81,7 +81,7 @@ public class DragRaceController : MonoBehaviour {
 			;
 		// The green band is narrowed for shifting and shrinks further on each upshift.
 		serit.fillAmount = 0.06f;
-		Debug.Log("burnout: "+(car.burnout));
+		Debug.Log("burnout: "+car.burnout);
 		if(car.burnout>4)
 			car.carspeed+=2;
 		bthrottle.gameObject.SetActive(false);

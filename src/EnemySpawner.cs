@@ -12,7 +12,7 @@ public class EnemySpawner : MonoBehaviour {
 		EnemyObjects eo = GameSettings.Get ("enemies") as EnemyObjects;
 		if (eo != null) {
 						for (int i=0; i<eo.enemies.Length; i++) {
-								GameObject g = Instantiate (eo.enemies [i])as GameObject;
+								GameObject g = Instantiate (eo.enemies [i]);
 								g.AddComponent<EnemyCar>();
 								// The player input component is removed so it does not fight
 								// EnemyCar's inputs.

@@ -43,7 +43,7 @@ public class RaceCar : MonoBehaviour {
         Vector3 localTarget = transform.InverseTransformPoint(wm.waypoints[position].pos);
         // Steering is the sideways share of the direction to the waypoint, from -1 to 1. A target
         // dead ahead gives 0 and one fully to the right gives 1.
-        float newSteer = (localTarget.x / localTarget.magnitude);
+        float newSteer = localTarget.x / localTarget.magnitude;
 
         // Drag comes from the waypoint's brake value, so the car slows ahead of sharp turns.
         rigid.drag = wm.waypoints[position].brake;

@@ -64,10 +64,10 @@ public class RaceManager : MonoBehaviour {
     {
         // Sorts ascending by distance, so the car furthest along ends last and gets pos 1. With 4
         // trackers, index 3 gets 1 and index 0 gets 4.
-        System.Array.Sort(trackers, (WaypointProgressTracker w1,WaypointProgressTracker w2) => { return w1.progressDistance.CompareTo(w2.progressDistance); });
+        Array.Sort(trackers, (w1, w2) => w1.progressDistance.CompareTo(w2.progressDistance));
         for (int a = 0; a < trackers.Length; a++)
         {
-            trackers[a].pos = (trackers.Length - a);
+            trackers[a].pos = trackers.Length - a;
         }
         // Places refresh once a second, so they can lag by up to a second.
         yield return new WaitForSeconds(1f);
