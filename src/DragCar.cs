@@ -248,9 +248,9 @@ public class DragCar : MonoBehaviour {
 			{
 				return t;
 			}
-			Transform hede=buliçinde(t,ismi);
-			if(hede!=null)
-				return hede;
+			Transform found=buliçinde(t,ismi);
+			if(found!=null)
+				return found;
 		}
 		return null;
 	}

@@ -55,20 +55,20 @@ public class KepceUcu : MonoBehaviour {
 	void FixedUpdate () {
 		bool pos =CrossPlatformInputManager.GetKey (positive);
 		bool neg =CrossPlatformInputManager.GetKey (negative);
-		int negatif = 0;
+		int direction = 0;
 		if (pos) {
-				negatif = 1;
+				direction = 1;
 		} else if (neg) {
-				negatif = -1;
+				direction = -1;
 		}
 
-		if (negatif != 0) {
+		if (direction != 0) {
 			// Movement stops at the limits only in the direction of travel, so the part can always
 			// be turned back.
 			if ((value > maxValue && pos)||(value < minValue && neg))
 				{}else{
 		// value tracks the unmultiplied angle, so the limits apply before multiplier is applied.
-		float degisim = Time.fixedDeltaTime * 30*negatif;
+		float degisim = Time.fixedDeltaTime * 30*direction;
 		transform.Rotate (Vector3.up, degisim*multiplier, Space.Self);
 				value+=degisim;}}
 		else if (animate) {
